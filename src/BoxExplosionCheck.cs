@@ -1,0 +1,34 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class BoxExplosionCheck : MonoBehaviour
+{
+    public GameObject characterPivot;
+    public ParticleEmitter boxParticleFX;
+    public float velocityZ;
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if (other.tag == "Character")
+        {
+            // Particles get no z drift on a normal hit; while the pivot is sliding they move at
+            // velocityZ, the speed set in the editor.
+            if (!characterPivot.animation.IsPlaying("slide"))
+            {
+                int num = 0;
+                Vector3 worldVelocity = boxParticleFX.worldVelocity;
+                worldVelocity.z = num;
+                boxParticleFX.worldVelocity = worldVelocity;
+            }
+            else
+            {
+                Vector3 worldVelocity = boxParticleFX.worldVelocity;
+                worldVelocity.z = velocityZ;
+                boxParticleFX.worldVelocity = worldVelocity;
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+[System.Serializable]
+public class FadeToBlack : UnityEngine.MonoBehaviour
+{
+	public UIPanel fadeToBlackPanel;
+
+	public virtual void Start()
+	{
+		// The transition name must match one defined on the panel.
+		fadeToBlackPanel.StartTransition("Bring In Forward");
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class LaserScope_EndOfLevel : MonoBehaviour
+{
+    public float scrollSpeed;
+    public float noiseSize;
+    private float aniDir;
+    private bool trigger;
+
+    public LaserScope_EndOfLevel()
+    {
+        scrollSpeed = 0.5f;
+        noiseSize = 1f;
+        aniDir = 1f;
+    }
+
+    public virtual void OnBecameVisible()
+    {
+        trigger = true;
+    }
+
+    public virtual void OnBecameInvisible()
+    {
+        trigger = false;
+    }
+
+    /// <summary>
+    /// Runs only while visible. The main texture accumulates its offset frame by frame, while the
+    /// noise offset comes from absolute time and scrolls the opposite way.
+    /// </summary>
+    public virtual void Update()
+    {
+        bool isTrue = true;
+        if (trigger == isTrue)
+        {
+            float single = renderer.material.mainTextureOffset.x + Time.deltaTime * aniDir * scrollSpeed;
+            Vector2 mainTextureOffset = renderer.material.mainTextureOffset;
+            mainTextureOffset.x = single;
+            renderer.material.mainTextureOffset = mainTextureOffset;
+            renderer.material.SetTextureOffset("_NoiseTex", new Vector2(-Time.time * aniDir * scrollSpeed, 0));
+            // The main texture's x scale is pinned at 0.1 and the noise scale follows noiseSize,
+            // both reapplied every frame.
+            float scaleX = 0.1f;
+            Vector2 mainTextureScale = renderer.material.mainTextureScale;
+            mainTextureScale.x = scaleX;
+            renderer.material.mainTextureScale = mainTextureScale;
+            renderer.material.SetTextureScale("_NoiseTex", new Vector2(0.1f * noiseSize, noiseSize));
+        }
+    }
+}

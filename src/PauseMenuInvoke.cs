@@ -1,0 +1,179 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PauseMenuInvoke : MonoBehaviour
+{
+    public UIPanel pauseMenuPanel;
+    public UIPanel optionsMenuPanel;
+    public UIPanel arkaKarartmaPanel;
+    public GameObject characterPivot;
+    public GameObject levelTimer;
+    public GameObject perLevelState;
+    private Vector3 panalPos;
+    private float timeRate;
+    private float currentTimeScale;
+    private float remainingTime;
+    private int currentLevel;
+    private string cuurentLevelName;
+    private bool isTrue;
+    private int isDead;
+    private bool sceneThemePlayedSFX;
+    private bool pauseButtonPlayeedSFX;
+    private bool closeToDeathTrigger;
+    private int gameSoundSavedValue;
+    private int gameSoundFXSavedValue;
+    
+    public virtual void Start()
+    {
+        PerLevelState script = null;
+        script = (this.perLevelState.GetComponent(typeof(PerLevelState)) as PerLevelState);
+        this.currentLevel = script.currentLevel;
+        this.cuurentLevelName = "Level_" + this.currentLevel;
+    }
+    
+    /// <summary>
+    /// The pause panel's Y decides the time scale each frame. At 580 the current scale is kept;
+    /// strictly between 570 and 580 it is 1; anywhere else it is 0, which freezes the game. The
+    /// result is capped at 1.
+    /// </summary>
+    public virtual void Update()
+    {
+        TimeCounter script = null;
+        script = (this.levelTimer.GetComponent(typeof(TimeCounter)) as TimeCounter);
+        this.remainingTime = script.levelTimerOutValue;
+        this.currentTimeScale = Time.timeScale;
+        this.panalPos = this.pauseMenuPanel.gameObject.transform.position;
+        GP_CharacterController script2 = null;
+        script2 = (this.characterPivot.GetComponent(typeof(GP_CharacterController)) as GP_CharacterController);
+        this.isDead = script2.deathTrigger;
+        if (this.panalPos.y == 580)
+        {
+            this.timeRate = this.currentTimeScale;
+        }
+        else if (!(this.panalPos.y <= 570) && !(this.panalPos.y >= 580))
+        {
+            this.timeRate = 1;
+        }
+        else
+        {
+            this.timeRate = 0;
+        }
+        if (!(this.timeRate <= 1))
+        {
+            this.timeRate = 1;
+        }
+        Time.timeScale = this.timeRate;
+        // Once the character is dead, isTrue stays set, so PauseGame cannot open the menu.
+        if (this.isDead == 1)
+        {
+            this.isTrue = true;
+        }
+    }
+    
+    /// <summary>
+    /// Mutes only the channels the player has not already muted. The menu opens only with more than
+    /// 0.5 s left and when no pause or death is active.
+    /// </summary>
+    public virtual void PauseGame()
+    {
+        this.gameSoundSavedValue = PlayerPrefs.GetInt("GameSoundMute");
+        this.gameSoundFXSavedValue = PlayerPrefs.GetInt("GameSoundFXMute");
+        if (this.gameSoundSavedValue != 1)
+        {
+            GameObject[] array = GameObject.FindGameObjectsWithTag("Sound");
+            int i = 0;
+            GameObject[] array2 = array;
+            for (int len = array2.Length; i < len; i++)
+            {
+                GameObject gameObject = array2[i];
+                gameObject.audio.mute = true;
+            }
+        }
+        if (this.gameSoundFXSavedValue != 1)
+        {
+            GameObject[] array3 = GameObject.FindGameObjectsWithTag("SoundFX");
+            int j = 0;
+            GameObject[] array4 = array3;
+            for (int len2 = array4.Length; j < len2; j++)
+            {
+                GameObject gameObject2 = array4[j];
+                gameObject2.audio.mute = true;
+            }
+        }
+        // isTrue guards against opening the menu twice.
+        if (!(this.remainingTime <= 0.5f) && !this.isTrue)
+        {
+            this.isTrue = true;
+            this.arkaKarartmaPanel.StartTransition("Bring In Forward");
+            this.pauseMenuPanel.StartTransition("Bring In Forward");
+        }
+    }
+    
+    public virtual void ResumeGame()
+    {
+        this.gameSoundSavedValue = PlayerPrefs.GetInt("GameSoundMute");
+        this.gameSoundFXSavedValue = PlayerPrefs.GetInt("GameSoundFXMute");
+        if (this.gameSoundSavedValue == 0)
+        {
+            GameObject[] array = GameObject.FindGameObjectsWithTag("Sound");
+            int i = 0;
+            GameObject[] array2 = array;
+            for (int len = array2.Length; i < len; i++)
+            {
+                GameObject gameObject = array2[i];
+                gameObject.audio.mute = false;
+            }
+        }
+        if (this.gameSoundFXSavedValue != 1)
+        {
+            GameObject[] array3 = GameObject.FindGameObjectsWithTag("SoundFX");
+            int j = 0;
+            GameObject[] array4 = array3;
+            for (int len2 = array4.Length; j < len2; j++)
+            {
+                GameObject gameObject2 = array4[j];
+                gameObject2.audio.mute = false;
+            }
+        }
+        this.isTrue = false;
+        this.arkaKarartmaPanel.StartTransition("Dismiss Back");
+        this.pauseMenuPanel.StartTransition("Dismiss Back");
+        // Reapplies the scale last computed in Update; the panel's position then decides it on the
+        // next frame.
+        Time.timeScale = this.timeRate;
+    }
+    
+    public virtual void RestartLevel()
+    {
+        // Time scale is reset before loading, because a paused scale of 0 would otherwise carry
+        // over into the new scene.
+        Time.timeScale = 1;
+        Application.LoadLevel(this.cuurentLevelName);
+    }
+    
+    public virtual void OptionMenuBringIn()
+    {
+        this.optionsMenuPanel.StartTransition("Bring In Forward");
+        this.pauseMenuPanel.StartTransition("Dismiss Forward");
+    }
+    
+    public virtual void OptionMenuDismissBack()
+    {
+        this.optionsMenuPanel.StartTransition("Dismiss Back");
+        this.pauseMenuPanel.StartTransition("Bring In Back");
+    }
+    
+    public virtual void QuitToMainMenu()
+    {
+        Application.LoadLevel("MainMenu");
+    }
+    
+    public virtual void CallMainMenu()
+    {
+        Application.LoadLevel("MainMenu");
+    }
+    public virtual void Main()
+    {
+    }
+}

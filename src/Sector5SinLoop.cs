@@ -1,0 +1,27 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class Sector5SinLoop : MonoBehaviour
+{
+    public float speed;
+    public float distance;
+    public float offset;
+
+    public Sector5SinLoop()
+    {
+        speed = 1f;
+    }
+
+    public virtual void Update()
+    {
+        // x swings between -distance and +distance; the offset shifts the phase so copies can move
+        // out of step.
+        float num = distance * Mathf.Cos((Time.time + offset) * speed);
+        Vector3 localPosition = gameObject.transform.localPosition;
+        localPosition.x = num;
+        gameObject.transform.localPosition = localPosition;
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Moves the tutorial page indicator. offsetTotalValue is 60, so itemValue 11 gives a step of 6.
+/// </summary>
+[Serializable]
+public class TutorialScrollListCircle : MonoBehaviour
+{
+	public UIScrollList tutorialScrollList;
+	public float itemValue;
+	public UIButton circle;
+	public float springValue;
+	
+	private float offsetTotalValue;
+	private float offsetValue;
+	private float scrollListPos;
+	private float tweenValue;
+
+	public virtual void Start()
+	{
+		tweenValue = itemValue - 1;
+		offsetTotalValue = (float)60;
+		offsetValue = offsetTotalValue / tweenValue;
+	}
+
+	/// <summary>
+	/// Past 10 / tweenValue the circle stays at step 9, the same as the window before it, so it
+	/// never moves beyond nine steps.
+	/// </summary>
+	public virtual void Update()
+	{
+		scrollListPos = tutorialScrollList.ScrollPosition;
+		if (scrollListPos < ((1 / tweenValue) - springValue))
+		{
+			circle.SetOffset(new Vector3((float)0, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) - springValue) && scrollListPos < ((1 / tweenValue) * 2 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 2 - springValue) && scrollListPos < ((1 / tweenValue) * 3 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 2, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 3 - springValue) && scrollListPos < ((1 / tweenValue) * 4 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 3, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 4 - springValue) && scrollListPos < ((1 / tweenValue) * 5 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 4, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 5 - springValue) && scrollListPos < ((1 / tweenValue) * 6 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 5, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 6 - springValue) && scrollListPos < ((1 / tweenValue) * 7 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 6, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 7 - springValue) && scrollListPos < ((1 / tweenValue) * 8 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 7, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 8 - springValue) && scrollListPos < ((1 / tweenValue) * 9 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 8, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 9 - springValue) && scrollListPos < ((1 / tweenValue) * 10 + springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 9, (float)0, (float)0));
+		}
+		if (scrollListPos > ((1 / tweenValue) * 10 - springValue))
+		{
+			circle.SetOffset(new Vector3(offsetValue * 9, (float)0, (float)0));
+		}
+	}
+}
