@@ -1,0 +1,70 @@
+// Replacement for the third-party UI kit's UIPanel, SpriteText, UIButton, UIScrollList and
+// UIStateToggleBtn, which no registry serves: components that do the work the game's scripts rely
+// on, with only the members that the scripts, the example and the tests use. See README.md.
+using UnityEngine;
+
+public class UIPanel : MonoBehaviour
+{
+    Vector3 rest, from, to;
+    bool placed;
+    float elapsed = 1;
+    // Where the panel shows when it is in; it rests where the scene put it.
+    public Vector3 shownPosition;
+    public float transitionTime = 0.5f;
+    public bool isIn { get; private set; }
+    public string lastTransition { get; private set; }
+
+    // "Bring In Forward" and "Bring In Back" bring it in, "Dismiss Forward" and "Dismiss Back" take it out.
+    public void StartTransition(string transition)
+    {
+        if (!placed) rest = transform.position;
+        placed = true;
+        isIn = transition.StartsWith("Bring In");
+        lastTransition = transition;
+        from = transform.position;
+        to = isIn ? shownPosition : rest;
+        elapsed = 0;
+    }
+
+    // Moves in real time, so a panel still moves while the game stands still, and slows as it arrives.
+    public virtual void Update()
+    {
+        if (elapsed >= transitionTime) return;
+        elapsed += Time.unscaledDeltaTime;
+        float t = Mathf.Clamp(elapsed / transitionTime, 0, 1);
+        float eased = 1 - (1 - t) * (1 - t) * (1 - t);
+        transform.position = t >= 1 ? to : from + (to - from) * eased;
+    }
+}
+
+public class SpriteText : MonoBehaviour
+{
+    public string Text { get; set; } = "";
+    public Color color { get; private set; } = Color.white;
+    public void SetColor(Color c) => color = c;
+}
+
+public class UIButton : MonoBehaviour
+{
+    public enum CONTROL_STATE { NORMAL, DISABLED }
+
+    public Vector3 offset { get; private set; }
+    public CONTROL_STATE controlState { get; private set; }
+    public void SetOffset(Vector3 o) => offset = o;
+    public void SetControlState(CONTROL_STATE s) => controlState = s;
+}
+
+public class UIScrollList : MonoBehaviour
+{
+    // Set by the user's scrolling: 0 at the start of the list, 1 at its end.
+    public float ScrollPosition { get; set; }
+}
+
+public class UIStateToggleBtn : MonoBehaviour
+{
+    public string StateName { get; private set; } = "on";
+    public void SetToggleState(string stateName) => StateName = stateName;
+
+    // The user's tap flips the state; the host then sends the button's message.
+    public void Tap() => StateName = StateName == "on" ? "off" : "on";
+}
