@@ -4,9 +4,9 @@ using UnityEngine;
 [Serializable]
 public class CustomGCCollect : MonoBehaviour
 {
-    public virtual void Main()
+    public virtual void Update()
     {
-        // Forces a full collection every 30th frame only when Main runs.
+        // Forces a full collection every 30th frame.
         if (Time.frameCount % 30 == 0)
         {
             System.GC.Collect();
