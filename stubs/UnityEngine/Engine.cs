@@ -64,12 +64,6 @@ namespace UnityEngine
             if (levelToLoad != null) Load(levelToLoad);
         }
 
-        // Runs frames of dt seconds for the given time.
-        public static void Run(float seconds, float dt = 0.02f)
-        {
-            for (int i = (int)Math.Round(seconds / dt); i > 0; i--) Frame(dt);
-        }
-
         // Clears the scene but for what DontDestroyOnLoad keeps, and builds the named one.
         public static void Load(string name)
         {
