@@ -96,6 +96,17 @@ public static class Scenes
         }
     }
 
+    // The runner's body, with its clips.
+    public static GameObject Model(GameObject pivot)
+    {
+        GameObject model = Make("Character", parent: pivot);
+        Animation clips = Add<Animation>(model);
+        foreach (string clip in new[] { "run", "jump", "slide", "death", "timedeath" }) clips.AddClip(clip, 0.9f);
+        clips.AddClip("leftjump", 0.6f);
+        clips.AddClip("rightjump", 0.6f);
+        return model;
+    }
+
     public static Level Level(int n)
     {
         var l = new Level();
@@ -109,11 +120,7 @@ public static class Scenes
         });
         l.pivot = Make("CharacterPivot", "Character");
         Add<Collider>(l.pivot);
-        l.model = Make("Character", parent: l.pivot);
-        Animation clips = Add<Animation>(l.model);
-        foreach (string clip in new[] { "run", "jump", "slide", "death", "timedeath" }) clips.AddClip(clip, 0.9f);
-        clips.AddClip("leftjump", 0.6f);
-        clips.AddClip("rightjump", 0.6f);
+        l.model = Model(l.pivot);
         Add<Renderer>(l.model);
         l.rootJoint = Make("RootJoint", parent: l.model, y: 1);
         // The timer updates before the runner that reads it, as the scene's script order has it.
