@@ -7,10 +7,10 @@ public class UIPanel : MonoBehaviour
 {
     Vector3 rest, from, to;
     bool placed;
-    float elapsed = 1;
+    const float transitionTime = 0.5f;
+    float elapsed = transitionTime;
     // Where the panel shows when it is in; it rests where the scene put it.
     public Vector3 shownPosition;
-    public float transitionTime = 0.5f;
     public bool isIn { get; private set; }
     public string lastTransition { get; private set; }
 

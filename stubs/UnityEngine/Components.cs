@@ -6,9 +6,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
+    public enum WrapMode { Default = 0, Once = 1, ClampForever = 8 }
 
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+    public enum QueueMode { PlayNow = 2 }
 
     public class AnimationState
     {
@@ -59,7 +59,7 @@ namespace UnityEngine
             if (!isPlaying) return;
             current.time += deltaTime * current.speed;
             WrapMode mode = current.wrapMode == WrapMode.Default ? wrapMode : current.wrapMode;
-            if (current.time >= current.length && (mode == WrapMode.Once || mode == WrapMode.Default)) current.playing = false;
+            if (current.time >= current.length && mode != WrapMode.ClampForever) current.playing = false;
         }
 
         internal override void Cloned()

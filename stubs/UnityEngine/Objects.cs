@@ -47,7 +47,7 @@ namespace UnityEngine
             (target as GameObject ?? ((Component)target).gameObject).keep = true;
     }
 
-    public enum HideFlags { None, HideAndDontSave = 61 }
+    public enum HideFlags { HideAndDontSave = 61 }
 
     public class GameObject : Object
     {

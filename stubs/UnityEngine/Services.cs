@@ -36,7 +36,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public enum KeyCode { Escape = 27 }
 
@@ -112,8 +112,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; set; } = 800;
-        public static int height { get; set; } = 480;
+        public static int width => 800;
+        public static int height => 480;
     }
 
     public static class Physics
