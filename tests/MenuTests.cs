@@ -24,6 +24,24 @@ public class MenuTests : SceneTest
         Assert.Equal(stars, PlayerPrefs.GetInt("Level2_State"));
     }
 
+    [Fact]
+    public void ALevelPlayedToItsFinishShowsItsStarsAndScoreInTheMainMenu()
+    {
+        Level l = Level(1);
+        Run(4);
+        Trigger(l.pivot, l.bonus);
+        Run(0.1f);
+        Trigger(l.pivot, l.finish);
+        Run(0.1f);
+        Assert.Equal("28", scoreMenu.levelScoreText.Text);
+        menuButtons.gameObject.SendMessage("GoToMainMenu");
+        Run(1.1f);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.Equal("28", levelButtons[0].scoreText.Text);
+        Assert.True(levelButtons[0].excellent.active);
+        Assert.Equal(0.5f, levelButtons[1].locked.transform.position.z);
+    }
+
     [Theory]
     [InlineData("GoToMainMenu", "MainMenu")]
     [InlineData("CallLevel", "Level_4")]
