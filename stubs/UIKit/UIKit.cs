@@ -5,8 +5,8 @@ using UnityEngine;
 
 public class UIPanel : MonoBehaviour
 {
-    Vector3 rest, from, to;
-    bool placed;
+    Vector3? rest;
+    Vector3 from, to;
     const float transitionTime = 0.5f;
     float elapsed = transitionTime;
     // Where the panel shows when it is in; it rests where the scene put it.
@@ -17,12 +17,11 @@ public class UIPanel : MonoBehaviour
     // "Bring In Forward" and "Bring In Back" bring it in, "Dismiss Forward" and "Dismiss Back" take it out.
     public void StartTransition(string transition)
     {
-        if (!placed) rest = transform.position;
-        placed = true;
+        rest ??= transform.position;
         isIn = transition.StartsWith("Bring In");
         lastTransition = transition;
         from = transform.position;
-        to = isIn ? shownPosition : rest;
+        to = isIn ? shownPosition : rest.Value;
         elapsed = 0;
     }
 

@@ -146,7 +146,7 @@ namespace UnityEngine
         public GUIText guiText => gameObject.guiText;
         public ParticleEmitter particleEmitter => gameObject.particleEmitter;
 
-        internal virtual Component Clone()
+        internal Component Clone()
         {
             var c = (Component)MemberwiseClone();
             c.Cloned();
@@ -240,7 +240,7 @@ namespace UnityEngine
 
         internal override void Remove()
         {
-            if (enabled && awake && this is MonoBehaviour b) b.Call("OnDisable", null);
+            enabled = false;
             base.Remove();
         }
     }
