@@ -62,7 +62,12 @@ public static class Scenes
         return o;
     }
 
-    public static UIPanel Panel(string name, float y = 0) => Add<UIPanel>(Make(name, y: y));
+    // A panel that the scene puts at y, and that shows at y shown and is hidden at y hidden.
+    public static UIPanel Panel(string name, float y = 0, float hidden = 300, float shown = 0) => Add<UIPanel>(Make(name, y: y), p =>
+    {
+        p.shownPosition = new Vector3(0, shown, 0);
+        p.hiddenPosition = new Vector3(0, hidden, 0);
+    });
     public static SpriteText Text(string name) => Add<SpriteText>(Make(name));
     public static AudioSource Sound(string name, string tag = "SoundFX") => Add<AudioSource>(Make(name, tag));
 
@@ -136,7 +141,7 @@ public static class Scenes
         l.timeStopperPanel = Panel("TimeStopperPanel", 300);
         l.ghostRunnerPanel = Panel("GhostRunnerPanel", 300);
         l.bonusMagnetPanel = Panel("BonusMagnetPanel", 300);
-        l.scorePanel = Panel("ScoreTextPanel", 300);
+        l.scorePanel = Panel("ScoreTextPanel");
         GameObject streak = Make("NitroLightStreakFX", z: -100);
         Add<ParticleEmitter>(streak);
         l.runner = Add<GP_CharacterController>(l.pivot, r =>

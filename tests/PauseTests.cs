@@ -6,9 +6,9 @@ public class PauseTests : SceneTest
 {
     static PauseMenuInvoke Pause(Level l) => Add<PauseMenuInvoke>(Make("PauseMenu"), p =>
     {
-        p.pauseMenuPanel = Panel("PauseMenuPanel", 580);
-        p.optionsMenuPanel = Panel("OptionsMenuPanel", 580);
-        p.arkaKarartmaPanel = Panel("ArkaKarartmaPanel", 580);
+        p.pauseMenuPanel = Panel("PauseMenuPanel", 580, 580, 240);
+        p.optionsMenuPanel = Panel("OptionsMenuPanel", 580, 580, 240);
+        p.arkaKarartmaPanel = Panel("ArkaKarartmaPanel", 580, 580, 240);
         p.characterPivot = l.pivot;
         p.levelTimer = l.timer.gameObject;
         p.perLevelState = l.state.gameObject;
@@ -30,12 +30,13 @@ public class PauseTests : SceneTest
         Assert.Equal(z, Z(l));
         Assert.Equal(left, l.timer.levelTimerOutValue);
         p.gameObject.SendMessage("OptionMenuBringIn");
+        Run(1);
         Assert.True(p.optionsMenuPanel.isIn);
-        Assert.Equal("Dismiss Forward", p.pauseMenuPanel.lastTransition);
+        Assert.Equal((z, left, 0f), (Z(l), l.timer.levelTimerOutValue, Time.timeScale));
         p.gameObject.SendMessage("OptionMenuDismissBack");
+        Run(0.6f);
         Assert.False(p.optionsMenuPanel.isIn);
         Assert.True(p.pauseMenuPanel.isIn);
-        Run(0.6f);
         p.gameObject.SendMessage("ResumeGame");
         Assert.False(theme.mute || l.runner.jumpSFX.mute);
         Run(0.6f);

@@ -33,17 +33,19 @@ public class PowerUpTests : SceneTest
     {
         Level l = Level(1);
         Run(1);
+        Assert.Equal(0, l.scorePanel.transform.position.y);
         Trigger(l.pivot, Thing("TimeStopper"));
-        Run(0.1f);
+        Run(0.6f);
         float left = l.timer.levelTimerOutValue;
         Assert.True(l.timeStopperPanel.isIn);
-        Assert.False(l.scorePanel.isIn);
-        Run(2.8f);
+        Assert.Equal(300, l.scorePanel.transform.position.y);
+        Run(2.3f);
         Assert.Equal(left, l.timer.levelTimerOutValue);
         Run(0.2f);
         Assert.True(l.timer.levelTimerOutValue < left);
         Assert.False(l.timeStopperPanel.isIn);
-        Assert.True(l.scorePanel.isIn);
+        Run(0.6f);
+        Assert.Equal(0, l.scorePanel.transform.position.y);
     }
 
     [Fact]

@@ -5,23 +5,23 @@ using UnityEngine;
 
 public class UIPanel : MonoBehaviour
 {
-    Vector3? rest;
     Vector3 from, to;
     const float transitionTime = 0.5f;
     float elapsed = transitionTime;
-    // Where the panel shows when it is in; it rests where the scene put it.
-    public Vector3 shownPosition;
+    // Where the panel shows when it is in and where it is hidden; the host sets both, and the panel
+    // starts wherever the scene put it.
+    public Vector3 shownPosition, hiddenPosition;
     public bool isIn { get; private set; }
     public string lastTransition { get; private set; }
 
-    // "Bring In Forward" and "Bring In Back" bring it in, "Dismiss Forward" and "Dismiss Back" take it out.
+    // "Bring In Forward" and "Bring In Back" end where it shows, "Dismiss Back" where it is hidden;
+    // "Dismiss Forward" carries it on past where it shows, as far again on the other side.
     public void StartTransition(string transition)
     {
-        rest ??= transform.position;
         isIn = transition.StartsWith("Bring In");
         lastTransition = transition;
         from = transform.position;
-        to = isIn ? shownPosition : rest.Value;
+        to = isIn ? shownPosition : transition == "Dismiss Back" ? hiddenPosition : 2 * shownPosition - hiddenPosition;
         elapsed = 0;
     }
 
