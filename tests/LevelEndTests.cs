@@ -27,7 +27,7 @@ public class LevelEndTests : SceneTest
         GameObject distance = Thing("Distance");
         GameObject camera = Make("Camera");
         Add<Animation>(camera).AddClip("cameraFinish", 1);
-        Add<CameraFinish>(distance, c => c.kamera = camera);
+        Add<CameraFinish>(l.pivot, c => c.kamera = camera);
         UIPanel fade = Panel("FadePanel", 300);
         Add<FinishFadeToBlackTrigger>(distance, f => f.fadeToBlackPanel = fade);
         AudioSource theme = Sound("Theme", "Sound");
@@ -40,6 +40,8 @@ public class LevelEndTests : SceneTest
         Assert.Equal(0.9f, theme.volume, 3);
         Run(0.5f);
         Trigger(l.pivot, distance, "OnTriggerStay");
+        Assert.True(camera.animation.IsPlaying("cameraFinish"));
+        Assert.Equal(WrapMode.Once, camera.animation["cameraFinish"].wrapMode);
         Run(0.6f);
         Assert.Equal(left, l.timer.levelTimerOutValue);
         Assert.Equal(0.1f, theme.volume, 3);
