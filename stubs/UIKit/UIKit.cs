@@ -11,14 +11,13 @@ public class UIPanel : MonoBehaviour
     // Where the panel shows when it is in and where it is hidden; the host sets both, and the panel
     // starts wherever the scene put it.
     public Vector3 shownPosition, hiddenPosition;
-    public bool isIn { get; private set; }
     public string lastTransition { get; private set; }
+    public bool isIn => lastTransition != null && lastTransition.StartsWith("Bring In");
 
     // "Bring In Forward" and "Bring In Back" end where it shows, "Dismiss Back" where it is hidden;
     // "Dismiss Forward" carries it on past where it shows, as far again on the other side.
     public void StartTransition(string transition)
     {
-        isIn = transition.StartsWith("Bring In");
         lastTransition = transition;
         from = transform.position;
         to = isIn ? shownPosition : transition == "Dismiss Back" ? hiddenPosition : 2 * shownPosition - hiddenPosition;
