@@ -38,7 +38,8 @@ public class BonusMagnet : UnityEngine.MonoBehaviour
 	{
 		bool isActive = true;
 		
-		if(other.bonusMagnetActive == isActive)
+		// A pickup the magnet has moved goes on being updated after the magnet runs out.
+		if(other.bonusMagnetActive == isActive || moveDistance > 0)
 		{
 			moveDistance = UnityEngine.Vector3.Distance(startPos,transform.position);
 			distance = UnityEngine.Vector3.Distance(transform.position,character.transform.position);
@@ -60,8 +61,7 @@ public class BonusMagnet : UnityEngine.MonoBehaviour
 				transform.eulerAngles = transform.eulerAngles + new UnityEngine.Vector3(0,randomRot,0);
 			}
 			
-			// This branch is reached only while the outer check holds, which also requires the
-			// magnet to be active.
+			// Once the magnet has run out, a pickup it has moved comes the rest of the way at 5 a frame.
 			if(moveDistance > 0 && !bonusMagnetIsActive)
 			{
 				transform.position = UnityEngine.Vector3.MoveTowards(transform.position,character.transform.position,magnetic);

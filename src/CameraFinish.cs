@@ -9,9 +9,8 @@ public class CameraFinish : UnityEngine.MonoBehaviour
 		kamera.animation["cameraFinish"].wrapMode = UnityEngine.WrapMode.Once;
 	}
 	
-	public virtual void OnTriggerStay(UnityEngine.Collider other)
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
-		// Stay fires every physics step inside the trigger, so Play is called again on each step.
 		if(other.tag == "Distance")
 		kamera.animation.Play("cameraFinish");
 	}

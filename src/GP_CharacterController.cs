@@ -250,13 +250,13 @@ public class GP_CharacterController : MonoBehaviour
             if (gravityOn == 1)
             {
                 // Walls are limited to -1, 0 and 1. A right swipe on wall 1 or a left swipe on
-                // wall -1 does nothing.
+                // wall -1 does nothing and is dropped.
                 if (toRight1 == true || toRight2 == true)
                     if (canAnimate == true && currentWall != 1)
                     {
-                        // The flags are cleared only when the switch happens. A swipe made while
-                        // the root joint is at or above 1.8 stays pending and is carried out on a
-                        // later frame, once the joint drops below that height.
+                        // Short of the edge, the flags are cleared only when the switch happens. A
+                        // swipe made while the root joint is at or above 1.8 stays pending and is
+                        // carried out on a later frame, once the joint drops below that height.
                         if (!(rootJoint.transform.localPosition.y >= 1.8f))
                         {
                             wallJumpSFX.Play();
@@ -270,6 +270,11 @@ public class GP_CharacterController : MonoBehaviour
                             toRight1 = false;
                             toRight2 = false;
                         }
+                    }
+                    else if (currentWall == 1)
+                    {
+                        toRight1 = false;
+                        toRight2 = false;
                     }
 
                 if (toLeft1 == true || toLeft2 == true)
@@ -286,6 +291,11 @@ public class GP_CharacterController : MonoBehaviour
                             toLeft1 = false;
                             toLeft2 = false;
                         }
+                    }
+                    else if (currentWall == -1)
+                    {
+                        toLeft1 = false;
+                        toLeft2 = false;
                     }
             }
             // Gravity always points toward the current wall at magnitude 10: +x for wall 1, -y for
@@ -543,6 +553,14 @@ public class GP_CharacterController : MonoBehaviour
             // A fixed 13 is added on top of runSpeed for the boost's duration.
             boostSpeed = 13;
             character.animation["run"].speed = 1.1f;
+            nitroRate = 0;
+            // A Nitro taken while one runs leaves the running one's effects behind, as its end does.
+            if (nitroRateMult == 1 && deathTrigger != 1)
+            {
+                clonedNitroFX.transform.parent = null;
+                clonedNitroLightStreakFX.particleEmitter.emit = false;
+                clonedNitroLightStreakFX.transform.parent = null;
+            }
             nitroRateMult = 1;
             clonedNitroFX = (GameObject)Instantiate(nitroFX, rootJoint.transform.position, rootJoint.transform.rotation);
 

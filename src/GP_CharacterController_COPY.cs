@@ -85,7 +85,7 @@ public class GP_CharacterController_COPY : MonoBehaviour
     private float maxTime;
     private int startWall;
     private Vector2 arrayedDeltaPosition;
-    private List<Vector2> listArray = new List<Vector2>();
+    private System.Collections.Generic.List<Vector2> listArray = new System.Collections.Generic.List<Vector2>();
 
     /// <summary>
     /// When tutorials are disabled, the pivot is moved to z = 0, so the run starts there instead of
@@ -281,8 +281,8 @@ public class GP_CharacterController_COPY : MonoBehaviour
                 if (canAnimate == isTrue)
                 {
                     wallJumpSFX.Play();
-                    // Walls are limited to -1, 0 and 1; a swipe past the edge plays the sound but
-                    // leaves the flags set until a legal move clears them.
+                    // Walls are limited to -1, 0 and 1; a swipe past the edge plays the sound and
+                    // is dropped.
                     if (currentWall != 1)
                     {
                         character.animation.CrossFadeQueued("rightjump", 0.3f, QueueMode.PlayNow);
@@ -290,6 +290,11 @@ public class GP_CharacterController_COPY : MonoBehaviour
                         // up with the new wall.
                         StartCoroutine_Auto(RotateObject(character.transform.position, Vector3.back, -90, 1));
                         currentWall++;
+                        toRight1 = false;
+                        toRight2 = false;
+                    }
+                    else
+                    {
                         toRight1 = false;
                         toRight2 = false;
                     }
@@ -308,6 +313,11 @@ public class GP_CharacterController_COPY : MonoBehaviour
                         character.animation.CrossFadeQueued("leftjump", 0.3f, QueueMode.PlayNow);
                         StartCoroutine_Auto(RotateObject(character.transform.position, Vector3.back, 90, 1));
                         currentWall--;
+                        toLeft1 = false;
+                        toLeft2 = false;
+                    }
+                    else
+                    {
                         toLeft1 = false;
                         toLeft2 = false;
                     }
@@ -551,6 +561,12 @@ public class GP_CharacterController_COPY : MonoBehaviour
             nitroPanel.StartTransition("Bring In Forward");
             boostSpeed = 13;
             character.animation["run"].speed = 1.1f;
+            nitroRate = 0;
+            // A Nitro taken while one runs leaves the running one's effect behind, as its end does.
+            if (nitroRateMult == 1 && deathTrigger != 1)
+            {
+                clonedNitroFX.transform.parent = null;
+            }
             nitroRateMult = 1;
             clonedNitroFX = (GameObject) Instantiate(nitroFX, rootJoint.transform.position, rootJoint.transform.rotation);
             clonedNitroFX.transform.parent = rootJoint;

@@ -72,11 +72,15 @@ public class PauseMenuInvoke : MonoBehaviour
     }
     
     /// <summary>
-    /// Mutes only the channels the player has not already muted. The menu opens only with more than
-    /// 0.5 s left and when no pause or death is active.
+    /// Mutes only the channels the player has not already muted. Nothing is muted and the menu does
+    /// not open with 0.5 s or less left, or while a pause or death is active.
     /// </summary>
     public virtual void PauseGame()
     {
+        if (this.remainingTime <= 0.5f || this.isTrue)
+        {
+            return;
+        }
         this.gameSoundSavedValue = PlayerPrefs.GetInt("GameSoundMute");
         this.gameSoundFXSavedValue = PlayerPrefs.GetInt("GameSoundFXMute");
         if (this.gameSoundSavedValue != 1)

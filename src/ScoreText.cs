@@ -54,8 +54,8 @@ public class ScoreText : MonoBehaviour
     {
         if (other.tag == "Character")
         {
-            // The score is always stored under the Level1 key, whichever level is running.
-            PlayerPrefs.SetInt("Level1_restTimeScore", ( int) this.score);
+            // The score is stored under the running level's key, such as Level3_restTimeScore.
+            PlayerPrefs.SetInt("Level" + PlayerPrefs.GetInt("currentLevelIndex") + "_restTimeScore", ( int) this.score);
         }
     }
     public virtual void Main()

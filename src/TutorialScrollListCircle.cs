@@ -25,8 +25,7 @@ public class TutorialScrollListCircle : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Past 10 / tweenValue the circle stays at step 9, the same as the window before it, so it
-	/// never moves beyond nine steps.
+	/// Past 10 / tweenValue the circle reaches step 10, the end of its bar.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -73,7 +72,7 @@ public class TutorialScrollListCircle : MonoBehaviour
 		}
 		if (scrollListPos > ((1 / tweenValue) * 10 - springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 9, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 10, (float)0, (float)0));
 		}
 	}
 }

@@ -26,6 +26,15 @@ public class HudTests : SceneTest
     }
 
     [Fact]
+    public void TheScoreIsSavedUnderItsLevelsKey()
+    {
+        Level l = Level(2);
+        Run(3);
+        l.score.OnTriggerEnter(l.pivot.GetComponent<Collider>());
+        Assert.Equal(200, PlayerPrefs.GetInt("Level2_restTimeScore"));
+    }
+
+    [Fact]
     public void PowerUpSecondsLeftShowWithBeepsAtTwoAndOne()
     {
         Level l = Level(1);

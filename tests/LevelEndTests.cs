@@ -47,6 +47,8 @@ public class LevelEndTests : SceneTest
         Assert.Equal(0.1f, theme.volume, 3);
         Assert.False(camera.animation.isPlaying);
         Assert.Equal(1, l.sounds.endOfLevelSFX.playCount);
+        Trigger(l.pivot, distance, "OnTriggerStay");
+        Assert.False(camera.animation.isPlaying);
     }
 
     [Theory]

@@ -101,10 +101,11 @@ public class MainMenuTests : SceneTest
     }
 
     [Theory]
-    [InlineData(typeof(SectorScrollListCircle), 7, 0.05f, 3 * 39.52f / 6)]
-    [InlineData(typeof(TutorialScrollListCircle), 11, 0.02f, 30)]
-    [InlineData(typeof(CreditsScrollListCircle), 5, 0.05f, 6.6f)]
-    public void PageCirclesFollowTheScrollPosition(Type type, float items, float spring, float offset)
+    [InlineData(typeof(SectorScrollListCircle), 7, 0.05f, 0.5f, 3 * 39.52f / 6)]
+    [InlineData(typeof(TutorialScrollListCircle), 11, 0.02f, 0.5f, 30)]
+    [InlineData(typeof(TutorialScrollListCircle), 11, 0.02f, 1, 60)]
+    [InlineData(typeof(CreditsScrollListCircle), 5, 0.05f, 0.5f, 6.6f)]
+    public void PageCirclesFollowTheScrollPosition(Type type, float items, float spring, float position, float offset)
     {
         GameObject o = Make("Circles");
         Component c = o.AddComponent(type);
@@ -115,7 +116,7 @@ public class MainMenuTests : SceneTest
         type.GetField("itemValue").SetValue(c, items);
         type.GetField("springValue").SetValue(c, spring);
         Step();
-        list.ScrollPosition = 0.5f;
+        list.ScrollPosition = position;
         Step();
         Assert.Equal(offset, circle.offset.x, 3);
     }

@@ -58,7 +58,7 @@ public class PauseTests : SceneTest
         if (dead) Trigger(l.pivot, Thing("Death"));
         Step();
         p.gameObject.SendMessage("PauseGame");
-        Assert.False(p.pauseMenuPanel.isIn);
+        Assert.False(p.pauseMenuPanel.isIn || l.runner.jumpSFX.mute);
     }
 
     [Theory]

@@ -26,6 +26,15 @@ public class PowerUpTests : SceneTest
         Assert.Null(clones[0].transform.parent);
         Assert.Null(clones[1].transform.parent);
         Assert.False(clones[1].particleEmitter.emit);
+        // A Nitro taken while another runs leaves the running one's effects and runs its full time.
+        Trigger(l.pivot, Thing("Nitro"));
+        Run(2);
+        Trigger(l.pivot, Thing("Nitro"));
+        Run(2);
+        Assert.Equal(23, l.runner.currentSpeed);
+        clones = GameObject.FindGameObjectsWithTag("FX").Where(o => o.name.EndsWith("(Clone)")).ToArray();
+        Assert.Equal((6, null, null), (clones.Length, clones[2].transform.parent, clones[3].transform.parent));
+        Assert.False(clones[3].particleEmitter.emit);
     }
 
     [Fact]
@@ -67,14 +76,14 @@ public class PowerUpTests : SceneTest
     public void BonusMagnetPullsPickupsInRange()
     {
         Level l = Level(1);
-        BonusMagnet Pickup(float z) => Add<BonusMagnet>(Thing("Bonus", z), m =>
+        BonusMagnet Pickup(float z, float magnetic = 1) => Add<BonusMagnet>(Thing("Bonus", z), m =>
         {
             m.characterPivot = l.pivot;
             m.character = l.model;
             m.magnetDistance = 15;
-            m.magnetic = 1;
+            m.magnetic = magnetic;
         });
-        BonusMagnet near = Pickup(10), far = Pickup(80);
+        BonusMagnet near = Pickup(10), far = Pickup(80), slow = Pickup(40, 0.01f);
         Run(0.1f);
         Trigger(l.pivot, Thing("BonusMagnet"));
         Run(0.2f);
@@ -84,6 +93,8 @@ public class PowerUpTests : SceneTest
         Run(3);
         Assert.False(l.runner.bonusMagnetActive);
         Assert.False(l.bonusMagnetPanel.isIn);
+        // A pickup still on its way when the magnet runs out comes the rest of the way.
+        Assert.True(Vector3.Distance(slow.transform.position, l.model.transform.position) < 1);
     }
 
     [Fact]

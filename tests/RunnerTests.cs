@@ -38,8 +38,8 @@ public class RunnerTests : SceneTest
         Run(0.1f);
         for (int i = 0; i < 2; i++) { Swipe(100, 0); Run(1); }
         Assert.Equal(1, l.runner.currentWall);
-        for (int i = 0; i < 3; i++) { Swipe(-100, 0); Run(1); }
-        Assert.Equal(-1, l.runner.currentWall);
+        // The right swipe on wall 1 is dropped, so the first left swipe stays on wall 0.
+        for (int i = 0; i < 3; i++) { Swipe(-100, 0); Run(1); Assert.Equal(System.Math.Max(-i, -1), l.runner.currentWall); }
         Assert.Equal(new Vector3(-10, 0, 0), Physics.gravity);
         Assert.Equal(270, l.pivot.transform.eulerAngles.z, 1);
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -44,6 +45,28 @@ public class TutorialTests : SceneTest
         Run(1);
         Swipe(0, 100);
         Assert.True(r.character.animation.IsPlaying("jump"));
+        // A right swipe on wall 1 sounds once and is dropped; the left swipe after it stays on wall 0.
+        Swipe(100, 0);
+        Run(1);
+        Swipe(-100, 0);
+        Run(1);
+        Assert.Equal((0, 3), (r.currentWall, r.wallJumpSFX.playCount));
+    }
+
+    [Fact]
+    public void ASecondNitroLeavesTheFirstEffectAndRunsItsFullTime()
+    {
+        GP_CharacterController_COPY r = Tutorial(0);
+        r.nitroFX.tag = "FX";
+        Run(0.1f);
+        Trigger(r.gameObject, Thing("Nitro"));
+        Run(2);
+        Trigger(r.gameObject, Thing("Nitro"));
+        Run(2);
+        Assert.Equal(23, r.currentSpeed);
+        GameObject[] clones = GameObject.FindGameObjectsWithTag("FX").Where(o => o.name.EndsWith("(Clone)")).ToArray();
+        Assert.Null(clones[0].transform.parent);
+        Assert.Equal(r.rootJoint, clones[1].transform.parent);
     }
 
     [Theory]
