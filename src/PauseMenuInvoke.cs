@@ -77,6 +77,7 @@ public class PauseMenuInvoke : MonoBehaviour
     /// </summary>
     public virtual void PauseGame()
     {
+        // isTrue guards against opening the menu twice.
         if (this.remainingTime <= 0.5f || this.isTrue)
         {
             return;
@@ -105,13 +106,9 @@ public class PauseMenuInvoke : MonoBehaviour
                 gameObject2.audio.mute = true;
             }
         }
-        // isTrue guards against opening the menu twice.
-        if (!(this.remainingTime <= 0.5f) && !this.isTrue)
-        {
-            this.isTrue = true;
-            this.arkaKarartmaPanel.StartTransition("Bring In Forward");
-            this.pauseMenuPanel.StartTransition("Bring In Forward");
-        }
+        this.isTrue = true;
+        this.arkaKarartmaPanel.StartTransition("Bring In Forward");
+        this.pauseMenuPanel.StartTransition("Bring In Forward");
     }
     
     public virtual void ResumeGame()
