@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Scenes;
@@ -15,7 +14,7 @@ public class PowerUpTests : SceneTest
         Run(1);
         Assert.Equal(23, l.runner.currentSpeed);
         Assert.True(l.nitroPanel.isIn);
-        GameObject[] clones = GameObject.FindGameObjectsWithTag("FX").Where(o => o.name.EndsWith("(Clone)")).ToArray();
+        GameObject[] clones = Clones("FX");
         Assert.Equal(2, clones.Length);
         Assert.Equal(l.rootJoint.transform, clones[0].transform.parent);
         Assert.Equal(l.pivot.transform, clones[1].transform.parent);
@@ -32,7 +31,7 @@ public class PowerUpTests : SceneTest
         Trigger(l.pivot, Thing("Nitro"));
         Run(2);
         Assert.Equal(23, l.runner.currentSpeed);
-        clones = GameObject.FindGameObjectsWithTag("FX").Where(o => o.name.EndsWith("(Clone)")).ToArray();
+        clones = Clones("FX");
         Assert.Equal((6, null, null), (clones.Length, clones[2].transform.parent, clones[3].transform.parent));
         Assert.False(clones[3].particleEmitter.emit);
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,4 +20,6 @@ public abstract class SceneTest
     }
 
     protected static float Z(Level l) => l.pivot.transform.position.z;
+
+    protected static GameObject[] Clones(string tag) => GameObject.FindGameObjectsWithTag(tag).Where(o => o.name.EndsWith("(Clone)")).ToArray();
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -64,7 +63,7 @@ public class TutorialTests : SceneTest
         Trigger(r.gameObject, Thing("Nitro"));
         Run(2);
         Assert.Equal(23, r.currentSpeed);
-        GameObject[] clones = GameObject.FindGameObjectsWithTag("FX").Where(o => o.name.EndsWith("(Clone)")).ToArray();
+        GameObject[] clones = Clones("FX");
         Assert.Null(clones[0].transform.parent);
         Assert.Equal(r.rootJoint, clones[1].transform.parent);
     }
