@@ -41,7 +41,6 @@ public class BonusFeaturesText : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool flag = true;
         this.nitroTimeCount = this.other.nitroTime;
         this.nitroCurrentTimeCount = this.other.nitroRate;
         this.nitroTimeTextCalc = this.nitroTimeCount - this.nitroCurrentTimeCount;
@@ -104,7 +103,7 @@ public class BonusFeaturesText : MonoBehaviour
         }
         if (this.bonusMagnetTimeTextCalcRounded == 1 || this.nitroTimeTextCalcRounded == 1 || this.timeStopperTimeTextCalcRounded == 1 || this.ghostRunnerTimeTextCalcRounded == 1)
         {
-            if (this.playedSFX == flag)
+            if (this.playedSFX)
             {
                 this.playedSFX = false;
                 this.beepSFX.Play();

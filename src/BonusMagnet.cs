@@ -36,10 +36,8 @@ public class BonusMagnet : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool isActive = true;
-		
 		// A pickup the magnet has moved goes on being updated after the magnet runs out.
-		if(other.bonusMagnetActive == isActive || moveDistance > 0)
+		if(other.bonusMagnetActive || moveDistance > 0)
 		{
 			moveDistance = UnityEngine.Vector3.Distance(startPos,transform.position);
 			distance = UnityEngine.Vector3.Distance(transform.position,character.transform.position);
@@ -51,7 +49,7 @@ public class BonusMagnet : UnityEngine.MonoBehaviour
 			randomRot = UnityEngine.Mathf.Lerp(0,UnityEngine.Random.value * 360, timeRate);
 			bonusMagnetIsActive = other.bonusMagnetActive;
 			
-			if(distance <= magnetDistance && bonusMagnetIsActive == isActive)
+			if(distance <= magnetDistance && bonusMagnetIsActive)
 			{
 				timeRateMult = 1;
 				

@@ -17,13 +17,12 @@ public class ChangeCharacterMaterial : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool isActive = true;
 		GP_CharacterController ghostChar = null;
 		ghostChar = (GP_CharacterController)characterPivot.GetComponent(typeof(GP_CharacterController));
 		ghostRunnerIsActive = ghostChar.ghostRunnerActive;
 		
 		// The material is reassigned every frame, whatever the previous state.
-		if(ghostRunnerIsActive == isActive)
+		if(ghostRunnerIsActive)
 		gameObject.renderer.material = materialGhostRunner;
 		else gameObject.renderer.material = materialNormal;
 	}

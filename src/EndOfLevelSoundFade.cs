@@ -16,8 +16,7 @@ public class EndOfLevelSoundFade : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter( Collider other)
     {
-        bool flag = true;
-        if (this.closeToDeathSFX.isPlaying == flag)
+        if (this.closeToDeathSFX.isPlaying)
         {
             this.closeToDeathSFX.Stop();
         }

@@ -42,8 +42,6 @@ public class FaderCloseToDeath : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool isActive = true;
-		
 		TimeCounter timeCount = null;
 		timeCount = (TimeCounter)timeCounter.GetComponent(typeof(TimeCounter));
 		levelTimeRead = timeCount.levelTimerOutValue;
@@ -55,7 +53,7 @@ public class FaderCloseToDeath : UnityEngine.MonoBehaviour
 			closeToDeathSFX.Play();
 		}
 		// Going back to 5 or above stops the sound and resets the flag so it can play again.
-		if(levelTimeRead >= 5 && levelTimeRead != 0 && playedSFX == isActive)
+		if(levelTimeRead >= 5 && levelTimeRead != 0 && playedSFX)
 		{
 			playedSFX = false;
 			closeToDeathSFX.Stop();

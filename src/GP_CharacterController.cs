@@ -419,7 +419,6 @@ public class GP_CharacterController : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool bo = true;
         // A bonus counts only while some time remains.
         if (other.tag == "Bonus" && !(timeCounterValue <= 0))
         {
@@ -435,12 +434,12 @@ public class GP_CharacterController : MonoBehaviour
         {
             // Hitting a "Death" object while sliding or with GhostRunner active is survived, and
             // each such pass adds to yellowBoxTriggerCountReal.
-            if (character.animation.IsPlaying("slide") || ghostRunnerActive == bo)
+            if (character.animation.IsPlaying("slide") || ghostRunnerActive)
             {
                 canAnimate = true;
                 yellowBoxTriggerCountReal += 1;
             }
-            else if (godMode != bo)
+            else if (!godMode)
             {
                 // The deathTrigger check makes sure only the first fatal hit runs the death
                 // sequence.
@@ -468,7 +467,7 @@ public class GP_CharacterController : MonoBehaviour
 
         // StaticDeath and ElectricalDeath cannot be avoided by sliding; only GhostRunner or
         // godMode avoids them.
-        if (other.tag == "StaticDeath" && ghostRunnerActive != bo && godMode != bo)
+        if (other.tag == "StaticDeath" && !ghostRunnerActive && !godMode)
         {
             if (deathTrigger == 0)
             {
@@ -493,7 +492,7 @@ public class GP_CharacterController : MonoBehaviour
 
             }
         }
-        if (other.tag == "ElectricalDeath" && ghostRunnerActive != bo && godMode != bo)
+        if (other.tag == "ElectricalDeath" && !ghostRunnerActive && !godMode)
         {
             if (deathTrigger == 0)
             {

@@ -129,7 +129,6 @@ public class GP_CharacterController_COPY : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool isTrue = true;
         if (!character.animation.isPlaying)
         {
             character.animation.Play("run");
@@ -233,9 +232,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         }
         if (jumpOn == 1)
         {
-            if (toYPositive == isTrue)
+            if (toYPositive)
             {
-                if (canAnimate == isTrue)
+                if (canAnimate)
                 {
                     // Bumping isUp makes isUpState differ, blocking repeat jumps for the rest of
                     // this touch.
@@ -255,9 +254,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         }
         if (slideOn == 1)
         {
-            if (toYNegative == isTrue)
+            if (toYNegative)
             {
-                if (canAnimate == isTrue)
+                if (canAnimate)
                 {
                     isDown++;
                     slideSFX.Play();
@@ -276,9 +275,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         }
         if (gravityOn == 1)
         {
-            if (toRight1 == isTrue || toRight2 == isTrue)
+            if (toRight1 || toRight2)
             {
-                if (canAnimate == isTrue)
+                if (canAnimate)
                 {
                     wallJumpSFX.Play();
                     // Walls are limited to -1, 0 and 1; a swipe past the edge plays the sound and
@@ -303,9 +302,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         }
         if (gravityOn == 1)
         {
-            if (toLeft1 == isTrue || toLeft2 == isTrue)
+            if (toLeft1 || toLeft2)
             {
-                if (canAnimate == isTrue)
+                if (canAnimate)
                 {
                     wallJumpSFX.Play();
                     if (currentWall != -1)
@@ -427,7 +426,6 @@ public class GP_CharacterController_COPY : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool isTrue = true;
         // Bonus pickups stop counting once the timer has reached 0.
         if (other.tag == "Bonus")
         {
@@ -444,14 +442,14 @@ public class GP_CharacterController_COPY : MonoBehaviour
         {
             // A Death obstacle is passed by sliding or ghost running, and each one passed counts
             // toward the yellow box total.
-            if (character.animation.IsPlaying("slide") || ghostRunnerActive == isTrue)
+            if (character.animation.IsPlaying("slide") || ghostRunnerActive)
             {
                 canAnimate = true;
                 yellowBoxTriggerCountReal++;
             }
             else
             {
-                if (godMode != isTrue)
+                if (!godMode)
                 {
                     // deathTrigger == 0 lets only the first fatal collision start the death
                     // sequence.
@@ -476,9 +474,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         }
         if (other.tag == "StaticDeath")
         {
-            if (ghostRunnerActive != isTrue)
+            if (!ghostRunnerActive)
             {
-                if (godMode != isTrue)
+                if (!godMode)
                 {
                     if (deathTrigger == 0)
                     {
@@ -501,9 +499,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         }
         if (other.tag == "ElectricalDeath")
         {
-            if (ghostRunnerActive != isTrue)
+            if (!ghostRunnerActive)
             {
-                if (godMode != isTrue)
+                if (!godMode)
                 {
                     if (deathTrigger == 0)
                     {

@@ -10,13 +10,12 @@ public class InGameTutorialPanel : MonoBehaviour
     
     public virtual void OnTriggerEnter( Collider other)
     {
-        bool flag = true;
         // With both flags set, both transitions start on the same entry.
-        if (other.tag == "Character" && this.forward == flag)
+        if (other.tag == "Character" && this.forward)
         {
             this.panel.StartTransition("Bring In Forward");
         }
-        if (other.tag == "Character" && this.backward == flag)
+        if (other.tag == "Character" && this.backward)
         {
             this.panel.StartTransition("Dismiss Back");
         }

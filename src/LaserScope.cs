@@ -26,8 +26,7 @@ public class LaserScope : MonoBehaviour
 
     public virtual void Update()
     {
-        bool isTrue = true;
-        if (trigger == isTrue)
+        if (trigger)
         {
             // The shared material is written, so every renderer using it scrolls together; at a
             // speed of 0.5 the offset moves by 0.1 per second.

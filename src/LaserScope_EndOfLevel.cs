@@ -34,8 +34,7 @@ public class LaserScope_EndOfLevel : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool isTrue = true;
-        if (trigger == isTrue)
+        if (trigger)
         {
             float single = renderer.material.mainTextureOffset.x + Time.deltaTime * aniDir * scrollSpeed;
             Vector2 mainTextureOffset = renderer.material.mainTextureOffset;

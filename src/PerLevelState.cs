@@ -20,10 +20,9 @@ public class PerLevelState : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        bool flag = true;
         if (this.currentLevel < 4)
         {
-            if (this.sliding == flag)
+            if (this.sliding)
             {
                 PlayerPrefs.SetInt("SlideOn", 1);
             }
@@ -31,7 +30,7 @@ public class PerLevelState : MonoBehaviour
             {
                 PlayerPrefs.SetInt("SlideOn", 0);
             }
-            if (this.jumping == flag)
+            if (this.jumping)
             {
                 PlayerPrefs.SetInt("JumpOn", 1);
             }
@@ -39,7 +38,7 @@ public class PerLevelState : MonoBehaviour
             {
                 PlayerPrefs.SetInt("JumpOn", 0);
             }
-            if (this.gravity == flag)
+            if (this.gravity)
             {
                 PlayerPrefs.SetInt("GravityOn", 1);
             }

@@ -33,10 +33,9 @@ public class SoundTrigger : MonoBehaviour
 
     public virtual void OnTriggerExit(Collider other)
     {
-        bool isTrue = true;
         if (other.tag == "Character")
         {
-            if (isPlay == isTrue)
+            if (isPlay)
             {
                 isPlay = false;
                 gameObject.audio.Stop();

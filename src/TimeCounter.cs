@@ -32,7 +32,6 @@ public class TimeCounter : MonoBehaviour
     
     public virtual void Update()
     {
-        bool flag = true;
         PerLevelState script = null;
         script = (this.perLevelStateObject.GetComponent(typeof(PerLevelState)) as PerLevelState);
         this.i = Time.deltaTime;
@@ -42,7 +41,7 @@ public class TimeCounter : MonoBehaviour
         this.bonusTimePenalty = script2.redLineCount;
         this.timeOnOff = script2.timeOnOffTrigger;
         // While timing is off, the elapsed time is frozen at its last value.
-        if (this.timeOnOff == flag)
+        if (this.timeOnOff)
         {
             this.timeRate += Time.deltaTime;
             this.timeRateMinusOne = this.timeRate;
