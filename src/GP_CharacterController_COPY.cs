@@ -95,9 +95,8 @@ public class GP_CharacterController_COPY : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("TutorialsDisable") == 1)
         {
-            int num = 0;
             Vector3 position = characterPivot.transform.position;
-            position.z = num;
+            position.z = 0;
             characterPivot.transform.position = position;
         }
     }
@@ -142,12 +141,8 @@ public class GP_CharacterController_COPY : MonoBehaviour
         slideOn = PlayerPrefs.GetInt("SlideOn");
         if (Input.touchCount == 1)
         {
-            int num = 0;
-            Touch[] touches = Input.touches;
-            int length = touches.Length;
-            while (num < length)
+            foreach (Touch touch in Input.touches)
             {
-                Touch touch = touches[num];
                 // Only touch 0 is read, and only when exactly one touch is down, so the loop runs
                 // a single time.
                 if (Input.GetTouch(0).phase == TouchPhase.Began)
@@ -227,7 +222,6 @@ public class GP_CharacterController_COPY : MonoBehaviour
                     isUp = 0;
                     isDown = 0;
                 }
-                num++;
             }
         }
         if (jumpOn == 1)

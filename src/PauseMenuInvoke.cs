@@ -86,24 +86,16 @@ public class PauseMenuInvoke : MonoBehaviour
         this.gameSoundFXSavedValue = PlayerPrefs.GetInt("GameSoundFXMute");
         if (this.gameSoundSavedValue != 1)
         {
-            GameObject[] array = GameObject.FindGameObjectsWithTag("Sound");
-            int i = 0;
-            GameObject[] array2 = array;
-            for (int len = array2.Length; i < len; i++)
+            foreach (GameObject soundObject in GameObject.FindGameObjectsWithTag("Sound"))
             {
-                GameObject gameObject = array2[i];
-                gameObject.audio.mute = true;
+                soundObject.audio.mute = true;
             }
         }
         if (this.gameSoundFXSavedValue != 1)
         {
-            GameObject[] array3 = GameObject.FindGameObjectsWithTag("SoundFX");
-            int j = 0;
-            GameObject[] array4 = array3;
-            for (int len2 = array4.Length; j < len2; j++)
+            foreach (GameObject soundObject in GameObject.FindGameObjectsWithTag("SoundFX"))
             {
-                GameObject gameObject2 = array4[j];
-                gameObject2.audio.mute = true;
+                soundObject.audio.mute = true;
             }
         }
         this.isTrue = true;
@@ -117,24 +109,16 @@ public class PauseMenuInvoke : MonoBehaviour
         this.gameSoundFXSavedValue = PlayerPrefs.GetInt("GameSoundFXMute");
         if (this.gameSoundSavedValue == 0)
         {
-            GameObject[] array = GameObject.FindGameObjectsWithTag("Sound");
-            int i = 0;
-            GameObject[] array2 = array;
-            for (int len = array2.Length; i < len; i++)
+            foreach (GameObject soundObject in GameObject.FindGameObjectsWithTag("Sound"))
             {
-                GameObject gameObject = array2[i];
-                gameObject.audio.mute = false;
+                soundObject.audio.mute = false;
             }
         }
         if (this.gameSoundFXSavedValue != 1)
         {
-            GameObject[] array3 = GameObject.FindGameObjectsWithTag("SoundFX");
-            int j = 0;
-            GameObject[] array4 = array3;
-            for (int len2 = array4.Length; j < len2; j++)
+            foreach (GameObject soundObject in GameObject.FindGameObjectsWithTag("SoundFX"))
             {
-                GameObject gameObject2 = array4[j];
-                gameObject2.audio.mute = false;
+                soundObject.audio.mute = false;
             }
         }
         this.isTrue = false;
