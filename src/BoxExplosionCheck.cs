@@ -18,9 +18,8 @@ public class BoxExplosionCheck : MonoBehaviour
             // velocityZ, the speed set in the editor.
             if (!characterPivot.animation.IsPlaying("slide"))
             {
-                int num = 0;
                 Vector3 worldVelocity = boxParticleFX.worldVelocity;
-                worldVelocity.z = num;
+                worldVelocity.z = 0;
                 boxParticleFX.worldVelocity = worldVelocity;
             }
             else

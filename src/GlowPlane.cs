@@ -17,11 +17,10 @@ public class GlowPlane : MonoBehaviour
         pos = transform.position;
         scale = transform.localScale;
         mat = renderer.material;
-        // Tint is set once at start; the component stays disabled while off screen. Here 1 × 0.1
-        // is clamped up to minGlow, which is 0.2 by default.
+        // Tint is set once at start; the component stays disabled while off screen. Here 0.1 is
+        // clamped up to minGlow, which is 0.2 by default.
         enabled = false;
-        int num = 1;
-        mat.SetColor("_TintColor", glowColor * Mathf.Clamp(num * 0.1f, minGlow, 1));
+        mat.SetColor("_TintColor", glowColor * Mathf.Clamp(0.1f, minGlow, 1));
     }
 
     public virtual void OnBecameVisible()

@@ -43,9 +43,8 @@ public class LaserScope_EndOfLevel : MonoBehaviour
             renderer.material.SetTextureOffset("_NoiseTex", new Vector2(-Time.time * aniDir * scrollSpeed, 0));
             // The main texture's x scale is pinned at 0.1 and the noise scale follows noiseSize,
             // both reapplied every frame.
-            float scaleX = 0.1f;
             Vector2 mainTextureScale = renderer.material.mainTextureScale;
-            mainTextureScale.x = scaleX;
+            mainTextureScale.x = 0.1f;
             renderer.material.mainTextureScale = mainTextureScale;
             renderer.material.SetTextureScale("_NoiseTex", new Vector2(0.1f * noiseSize, noiseSize));
         }

@@ -48,34 +48,28 @@ public class LevelState : MonoBehaviour
 		// untouched.
 		if (levelUnlockNameInt == 1)
 		{
-			float floatAssignToReuse;
 			Vector3 position;
 			Vector3 position2;
 
-			floatAssignToReuse = (float)0.5;
 			position = locked.transform.position;
-			position.z = floatAssignToReuse;
+			position.z = 0.5f;
 			locked.transform.position = position;
 			
-			floatAssignToReuse = -1;
 			position2 = scoreText.gameObject.transform.position;
-			position2.z = floatAssignToReuse;
+			position2.z = -1;
 			scoreText.gameObject.transform.position = position2;
 		}
 		if (levelUnlockNameInt == 0)
 		{
-			float floatAssignToReuse;
 			Vector3 position;
 			Vector3 position2;
 			
-			floatAssignToReuse = -1;
 			position = locked.transform.position;
-			position.z = floatAssignToReuse;
+			position.z = -1;
 			locked.transform.position = position;
 			
-			floatAssignToReuse = 1;
 			position2 = scoreText.gameObject.transform.position;
-			position2.z = floatAssignToReuse;
+			position2.z = 1;
 			scoreText.gameObject.transform.position = position2;
 			scoreText.Text = string.Empty;
 		}

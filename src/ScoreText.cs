@@ -24,8 +24,7 @@ public class ScoreText : MonoBehaviour
         // runSpeed / runSpeed gives 1, so the rate depends only on scoreFreeze. A runSpeed of 0
         // would give NaN, which is why the next check resets it to 0.
         float num = script.runSpeed / script.runSpeed * scoreFreeze;
-        float deltaTime = Time.deltaTime;
-        float num2 = deltaTime / this.timeSpeedMult;
+        float num2 = Time.deltaTime / this.timeSpeedMult;
         // Gives 200 points per second at full rate; for example, a delta of 0.016 s adds
         // round(3.2) = 3.
         float num3 = num2 * 1000;

@@ -32,8 +32,6 @@ public class TimeCounter : MonoBehaviour
     
     public virtual void Update()
     {
-        PerLevelState script = null;
-        script = (this.perLevelStateObject.GetComponent(typeof(PerLevelState)) as PerLevelState);
         this.i = Time.deltaTime;
         GP_CharacterController script2 = null;
         script2 = (this.character.GetComponent(typeof(GP_CharacterController)) as GP_CharacterController);
