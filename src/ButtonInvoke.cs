@@ -258,6 +258,5 @@ public class ButtonInvoke : MonoBehaviour
 		{
 			Application.Quit();
 		}
-		return;
 	}
 }

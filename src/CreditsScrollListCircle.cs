@@ -24,7 +24,7 @@ public class CreditsScrollListCircle : MonoBehaviour
 	public virtual void Start()
 	{
 		tweenValue = itemValue - 1;
-		offsetTotalValue = (float)13.2;
+		offsetTotalValue = 13.2f;
 		offsetValue = offsetTotalValue / tweenValue;
 	}
 
@@ -37,20 +37,19 @@ public class CreditsScrollListCircle : MonoBehaviour
 		scrollListPos = tutorialScrollList.ScrollPosition;
 		if (scrollListPos < ((1 / tweenValue) - springValue))
 		{
-			circle.SetOffset(new Vector3((float)0, (float)0, (float)0));
+			circle.SetOffset(new Vector3(0, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) - springValue) && scrollListPos < ((1 / tweenValue) * 2 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 2 - springValue) && scrollListPos < ((1 / tweenValue) * 3 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 2, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 2, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 3 - springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 3, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 3, 0, 0));
 		}
-		return;
 	}
 }

@@ -28,7 +28,7 @@ public class EndOfLevelSoundFade : MonoBehaviour
             int num = 9;
             while (num > 0)
             {
-                this.sceneThemeSFX.volume = this.sceneThemeSFXValue * (((float)num) * 0.1f);
+                this.sceneThemeSFX.volume = this.sceneThemeSFXValue * (num * 0.1f);
                 yield return new WaitForSeconds(0.1f);
                 num--;
             }

@@ -35,7 +35,7 @@ public class FaderCloseToDeath : UnityEngine.MonoBehaviour
 			UnityEngine.Color guiColor = UnityEngine.GUI.color;
 			guiColor.a = pulseAlpha;
 			UnityEngine.GUI.color = guiColor;
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0,(float)0,(float)(UnityEngine.Screen.width),(float)(UnityEngine.Screen.height)),theTexture);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0,0,UnityEngine.Screen.width,UnityEngine.Screen.height),theTexture);
 			UnityEngine.GUI.depth = 1;
 		}
 	}

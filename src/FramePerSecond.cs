@@ -18,7 +18,7 @@ public class FramePerSecond : MonoBehaviour
 
     public virtual void Start()
     {
-        if (!(bool) guiText)
+        if (!guiText)
         {
             print("FramesPerSecond needs a GUIText component!");
             enabled = false;

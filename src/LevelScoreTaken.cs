@@ -20,7 +20,7 @@ public class LevelScoreTaken : MonoBehaviour
 	{
 		LevelState levelStateScript = (LevelState)levelStateObject.GetComponent(typeof(LevelState));
 		levelNumber = levelStateScript.levelNumber;
-		levelNumberFinalScoreInt = PlayerPrefs.GetInt(((("Level" + levelNumber) + "_finalScore")));
+		levelNumberFinalScoreInt = PlayerPrefs.GetInt("Level" + levelNumber + "_finalScore");
 		levelNumberFinalScoreString = levelNumberFinalScoreInt.ToString();
 	}
 

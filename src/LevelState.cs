@@ -30,9 +30,9 @@ public class LevelState : MonoBehaviour
 	public virtual void Awake()
 	{
 		PlayerPrefs.SetInt("Level1_Unlock", 1);
-		levelName = "" + "Level_" + levelNumber;
-		levelStateName = ("" + "Level" + levelNumber) + "_State";
-		levelUnlockName = ("" + "Level" + levelNumber) + "_Unlock";
+		levelName = "Level_" + levelNumber;
+		levelStateName = "Level" + levelNumber + "_State";
+		levelUnlockName = "Level" + levelNumber + "_Unlock";
 		levelUnlockNameInt = PlayerPrefs.GetInt(levelUnlockName);
 		levelStateNameInt = PlayerPrefs.GetInt(levelStateName);
 	}
@@ -42,7 +42,7 @@ public class LevelState : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		// Unlocked: the lock icon moves back to z 0.5 and the score forward to z -1. Locked
 		// reverses them and clears the score. Any unlock value other than 0 or 1 leaves both
 		// untouched.

@@ -59,8 +59,8 @@ public class MenuTrigger : MonoBehaviour
 	{
 		currentLevelIndex = PlayerPrefs.GetInt("currentLevelIndex");
 		nextLevelIndex = currentLevelIndex + 1;
-		nextLevel = "" + "Level_" + nextLevelIndex;
-		currentLevel = "" + "Level_" + currentLevelIndex;
+		nextLevel = "Level_" + nextLevelIndex;
+		currentLevel = "Level_" + currentLevelIndex;
 		nextLevelNumber.Text = nextLevelIndex.ToString();
 		levelNamePanel.StartTransition("Dismiss Back");
 		bonusScorePanel.StartTransition("Dismiss Back");
@@ -85,7 +85,7 @@ public class MenuTrigger : MonoBehaviour
 	public virtual void RestartLevel()
 	{
 		currentLevelIndex = PlayerPrefs.GetInt("currentLevelIndex");
-		currentLevel = "" + "Level_" + currentLevelIndex;
+		currentLevel = "Level_" + currentLevelIndex;
 		nextLevelNumber.Text = currentLevelIndex.ToString();
 		levelNamePanel.StartTransition("Dismiss Back");
 		bonusScorePanel.StartTransition("Dismiss Back");

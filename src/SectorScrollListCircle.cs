@@ -26,7 +26,7 @@ public class SectorScrollListCircle : MonoBehaviour
 	public virtual void Start()
 	{
 		tweenValue = itemValue - 1;
-		offsetTotalValue = (float)39.52;
+		offsetTotalValue = 39.52f;
 		offsetValue = offsetTotalValue / tweenValue;
 		rate = 0;
 		ratePlus = 0;
@@ -41,32 +41,31 @@ public class SectorScrollListCircle : MonoBehaviour
 		scrollListPos = sectorScrollList.ScrollPosition;
 		if (scrollListPos < ((1 / tweenValue) - springValue))
 		{
-			circle.SetOffset(new Vector3((float)0, (float)0, (float)0));
+			circle.SetOffset(new Vector3(0, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) - springValue) && scrollListPos < ((1 / tweenValue) * 2 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 2 - springValue) && scrollListPos < ((1 / tweenValue) * 3 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 2, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 2, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 3 - springValue) && scrollListPos < ((1 / tweenValue) * 4 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 3, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 3, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 4 - springValue) && scrollListPos < ((1 / tweenValue) * 5 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 4, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 4, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 5 - springValue) && scrollListPos < ((1 / tweenValue) * 6 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 5, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 5, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 6 - springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 6, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 6, 0, 0));
 		}
-		return;
 	}
 }

@@ -49,7 +49,7 @@ public class ShowFps : MonoBehaviour
         }
         // Average frame rate over the window; for example, 60 frames in 1.02 s gives about 58.82
         // FPS and 17.0 ms.
-        float num2 = (float)(((double)this.frames) / (num - this.lastInterval));
+        float num2 = (float)(this.frames / (num - this.lastInterval));
         // The floor keeps the division defined when the rate is zero.
         float num3 = 1000f / Mathf.Max(num2, 0.00001f);
         this.gui.text = num3.ToString("f1") + "ms " + num2.ToString("f2") + "FPS";

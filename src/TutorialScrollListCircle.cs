@@ -20,7 +20,7 @@ public class TutorialScrollListCircle : MonoBehaviour
 	public virtual void Start()
 	{
 		tweenValue = itemValue - 1;
-		offsetTotalValue = (float)60;
+		offsetTotalValue = 60;
 		offsetValue = offsetTotalValue / tweenValue;
 	}
 
@@ -32,47 +32,47 @@ public class TutorialScrollListCircle : MonoBehaviour
 		scrollListPos = tutorialScrollList.ScrollPosition;
 		if (scrollListPos < ((1 / tweenValue) - springValue))
 		{
-			circle.SetOffset(new Vector3((float)0, (float)0, (float)0));
+			circle.SetOffset(new Vector3(0, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) - springValue) && scrollListPos < ((1 / tweenValue) * 2 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 2 - springValue) && scrollListPos < ((1 / tweenValue) * 3 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 2, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 2, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 3 - springValue) && scrollListPos < ((1 / tweenValue) * 4 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 3, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 3, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 4 - springValue) && scrollListPos < ((1 / tweenValue) * 5 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 4, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 4, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 5 - springValue) && scrollListPos < ((1 / tweenValue) * 6 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 5, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 5, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 6 - springValue) && scrollListPos < ((1 / tweenValue) * 7 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 6, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 6, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 7 - springValue) && scrollListPos < ((1 / tweenValue) * 8 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 7, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 7, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 8 - springValue) && scrollListPos < ((1 / tweenValue) * 9 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 8, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 8, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 9 - springValue) && scrollListPos < ((1 / tweenValue) * 10 + springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 9, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 9, 0, 0));
 		}
 		if (scrollListPos > ((1 / tweenValue) * 10 - springValue))
 		{
-			circle.SetOffset(new Vector3(offsetValue * 10, (float)0, (float)0));
+			circle.SetOffset(new Vector3(offsetValue * 10, 0, 0));
 		}
 	}
 }
