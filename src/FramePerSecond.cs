@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -38,7 +36,7 @@ public class FramePerSecond : MonoBehaviour
         frames++;
         if (!(timeleft > 0))
         {
-            guiText.text = RuntimeServices.op_Addition(string.Empty, (accum / frames).ToString("f2")) as string;
+            guiText.text = (accum / frames).ToString("f2");
             timeleft = updateInterval;
             accum = 0;
             frames = 0;

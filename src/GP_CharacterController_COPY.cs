@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -520,9 +518,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         if (other.tag == "Finish")
         {
             Application.LoadLevel(scoreMenuLevel);
-            curentLevelYellowBoxCount = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", currentLevelIndex), "_yellowBoxCount") as string;
-            currentLevelBonusCount = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", currentLevelIndex), "_bonusCount") as string;
-            currentLevelRestTimeValue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", currentLevelIndex), "_restTimeValue") as string;
+            curentLevelYellowBoxCount = "Level" + currentLevelIndex + "_yellowBoxCount";
+            currentLevelBonusCount = "Level" + currentLevelIndex + "_bonusCount";
+            currentLevelRestTimeValue = "Level" + currentLevelIndex + "_restTimeValue";
             PlayerPrefs.SetInt(curentLevelYellowBoxCount, yellowBoxTriggerCountReal);
             PlayerPrefs.SetInt(currentLevelBonusCount, bonusObjectCount);
             PlayerPrefs.SetFloat(currentLevelRestTimeValue, timeCounterValue);
