@@ -9,9 +9,9 @@ public class BlobShadowPosition : MonoBehaviour
     public virtual void Update()
     {
         // Copies only the target's local Y, so the shadow keeps its own X and Z.
-        float num = this.targetPos.gameObject.transform.localPosition.y;
+        float targetY = this.targetPos.gameObject.transform.localPosition.y;
         Vector3 localPosition = this.gameObject.transform.localPosition;
-        localPosition.y = num;
+        localPosition.y = targetY;
         this.gameObject.transform.localPosition = localPosition;
     }
     public virtual void Main()

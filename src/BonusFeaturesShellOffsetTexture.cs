@@ -15,7 +15,7 @@ public class BonusFeaturesShellOffsetTexture : MonoBehaviour
     {
         // Offset grows with time along both axes, so the texture scrolls diagonally without
         // stopping.
-        float single = Time.time * scrollSpeed;
-        renderer.material.mainTextureOffset = new Vector2(single, single);
+        float offset = Time.time * scrollSpeed;
+        renderer.material.mainTextureOffset = new Vector2(offset, offset);
     }
 }

@@ -15,7 +15,7 @@ public class ElectricalPlaneOffsetTexture : MonoBehaviour
     {
         // Scrolls vertically only; at a speed of 0.5 the texture shifts by one full tile every 2
         // seconds.
-        float single = Time.time * scrollSpeed;
-        renderer.material.mainTextureOffset = new Vector2(0, single);
+        float offset = Time.time * scrollSpeed;
+        renderer.material.mainTextureOffset = new Vector2(0, offset);
     }
 }

@@ -25,12 +25,12 @@ public class EndOfLevelSoundFade : MonoBehaviour
         {
             // Steps the volume from 90% down to 10% of its starting level in 0.1 s steps, about
             // 0.9 s in total.
-            int num = 9;
-            while (num > 0)
+            int volumeStep = 9;
+            while (volumeStep > 0)
             {
-                this.sceneThemeSFX.volume = this.sceneThemeSFXValue * (num * 0.1f);
+                this.sceneThemeSFX.volume = this.sceneThemeSFXValue * (volumeStep * 0.1f);
                 yield return new WaitForSeconds(0.1f);
-                num--;
+                volumeStep--;
             }
             // Goes silent only when the last step ended below 0.1. A start volume of 1 ends at
             // 0.1, so it stays at 0.1.

@@ -55,7 +55,7 @@ public class GP_CharacterController : MonoBehaviour
     public string scoreMenuLevel;
     public bool timeOnOffTrigger = true;
     public AudioSource counterSFX;
-    string curentLevelYellowBoxCount;
+    string currentLevelYellowBoxCount;
     string currentLevelBonusCount;
     string currentLevelRestTimeValue;
     int gravityOn;
@@ -525,10 +525,10 @@ public class GP_CharacterController : MonoBehaviour
 
             // The keys are built from the level index, for example "Level3_yellowBoxCount" for
             // level 3.
-            curentLevelYellowBoxCount = ("Level" + currentLevelIndex) +"_yellowBoxCount";
+            currentLevelYellowBoxCount = ("Level" + currentLevelIndex) +"_yellowBoxCount";
             currentLevelBonusCount = ("Level" + currentLevelIndex) +"_bonusCount";
             currentLevelRestTimeValue = ("Level" + currentLevelIndex) +"_restTimeValue";
-            PlayerPrefs.SetInt(curentLevelYellowBoxCount, yellowBoxTriggerCountReal);
+            PlayerPrefs.SetInt(currentLevelYellowBoxCount, yellowBoxTriggerCountReal);
             PlayerPrefs.SetInt(currentLevelBonusCount, bonusObjectCount);
             PlayerPrefs.SetFloat(currentLevelRestTimeValue, timeCounterValue);
 

@@ -52,7 +52,7 @@ public class GP_CharacterController_COPY : MonoBehaviour
     public string scoreMenuLevel;
     public bool timeOnOffTrigger = true;
     public AudioSource counterSFX;
-    private string curentLevelYellowBoxCount;
+    private string currentLevelYellowBoxCount;
     private string currentLevelBonusCount;
     private string currentLevelRestTimeValue;
     private int gravityOn;
@@ -518,10 +518,10 @@ public class GP_CharacterController_COPY : MonoBehaviour
         if (other.tag == "Finish")
         {
             Application.LoadLevel(scoreMenuLevel);
-            curentLevelYellowBoxCount = "Level" + currentLevelIndex + "_yellowBoxCount";
+            currentLevelYellowBoxCount = "Level" + currentLevelIndex + "_yellowBoxCount";
             currentLevelBonusCount = "Level" + currentLevelIndex + "_bonusCount";
             currentLevelRestTimeValue = "Level" + currentLevelIndex + "_restTimeValue";
-            PlayerPrefs.SetInt(curentLevelYellowBoxCount, yellowBoxTriggerCountReal);
+            PlayerPrefs.SetInt(currentLevelYellowBoxCount, yellowBoxTriggerCountReal);
             PlayerPrefs.SetInt(currentLevelBonusCount, bonusObjectCount);
             PlayerPrefs.SetFloat(currentLevelRestTimeValue, timeCounterValue);
         }

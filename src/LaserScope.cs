@@ -28,8 +28,8 @@ public class LaserScope : MonoBehaviour
         {
             // The shared material is written, so every renderer using it scrolls together; at a
             // speed of 0.5 the offset moves by 0.1 per second.
-            float single = Time.time / 5 * scrollSpeed;
-            renderer.sharedMaterial.mainTextureOffset = new Vector2(single, single);
+            float offset = Time.time / 5 * scrollSpeed;
+            renderer.sharedMaterial.mainTextureOffset = new Vector2(offset, offset);
         }
     }
 }

@@ -34,9 +34,9 @@ public class LaserScope_EndOfLevel : MonoBehaviour
     {
         if (trigger)
         {
-            float single = renderer.material.mainTextureOffset.x + Time.deltaTime * aniDir * scrollSpeed;
+            float offsetX = renderer.material.mainTextureOffset.x + Time.deltaTime * aniDir * scrollSpeed;
             Vector2 mainTextureOffset = renderer.material.mainTextureOffset;
-            mainTextureOffset.x = single;
+            mainTextureOffset.x = offsetX;
             renderer.material.mainTextureOffset = mainTextureOffset;
             renderer.material.SetTextureOffset("_NoiseTex", new Vector2(-Time.time * aniDir * scrollSpeed, 0));
             // The main texture's x scale is pinned at 0.1 and the noise scale follows noiseSize,

@@ -48,29 +48,29 @@ public class LevelState : MonoBehaviour
 		// untouched.
 		if (levelUnlockNameInt == 1)
 		{
-			Vector3 position;
-			Vector3 position2;
+			Vector3 lockPosition;
+			Vector3 scorePosition;
 
-			position = locked.transform.position;
-			position.z = 0.5f;
-			locked.transform.position = position;
+			lockPosition = locked.transform.position;
+			lockPosition.z = 0.5f;
+			locked.transform.position = lockPosition;
 			
-			position2 = scoreText.gameObject.transform.position;
-			position2.z = -1;
-			scoreText.gameObject.transform.position = position2;
+			scorePosition = scoreText.gameObject.transform.position;
+			scorePosition.z = -1;
+			scoreText.gameObject.transform.position = scorePosition;
 		}
 		if (levelUnlockNameInt == 0)
 		{
-			Vector3 position;
-			Vector3 position2;
+			Vector3 lockPosition;
+			Vector3 scorePosition;
 			
-			position = locked.transform.position;
-			position.z = -1;
-			locked.transform.position = position;
+			lockPosition = locked.transform.position;
+			lockPosition.z = -1;
+			locked.transform.position = lockPosition;
 			
-			position2 = scoreText.gameObject.transform.position;
-			position2.z = 1;
-			scoreText.gameObject.transform.position = position2;
+			scorePosition = scoreText.gameObject.transform.position;
+			scorePosition.z = 1;
+			scoreText.gameObject.transform.position = scorePosition;
 			scoreText.Text = string.Empty;
 		}
 		// State 3, 2 and 1 light three, two and one stars. Any other value shows none.

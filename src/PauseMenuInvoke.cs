@@ -10,16 +10,16 @@ public class PauseMenuInvoke : MonoBehaviour
     public GameObject characterPivot;
     public GameObject levelTimer;
     public GameObject perLevelState;
-    private Vector3 panalPos;
+    private Vector3 panelPos;
     private float timeRate;
     private float currentTimeScale;
     private float remainingTime;
     private int currentLevel;
-    private string cuurentLevelName;
-    private bool isTrue;
+    private string currentLevelName;
+    private bool pauseLocked;
     private int isDead;
     private bool sceneThemePlayedSFX;
-    private bool pauseButtonPlayeedSFX;
+    private bool pauseButtonPlayedSFX;
     private bool closeToDeathTrigger;
     private int gameSoundSavedValue;
     private int gameSoundFXSavedValue;
@@ -29,7 +29,7 @@ public class PauseMenuInvoke : MonoBehaviour
         PerLevelState script = null;
         script = (this.perLevelState.GetComponent(typeof(PerLevelState)) as PerLevelState);
         this.currentLevel = script.currentLevel;
-        this.cuurentLevelName = "Level_" + this.currentLevel;
+        this.currentLevelName = "Level_" + this.currentLevel;
     }
     
     /// <summary>
@@ -43,15 +43,15 @@ public class PauseMenuInvoke : MonoBehaviour
         script = (this.levelTimer.GetComponent(typeof(TimeCounter)) as TimeCounter);
         this.remainingTime = script.levelTimerOutValue;
         this.currentTimeScale = Time.timeScale;
-        this.panalPos = this.pauseMenuPanel.gameObject.transform.position;
-        GP_CharacterController script2 = null;
-        script2 = (this.characterPivot.GetComponent(typeof(GP_CharacterController)) as GP_CharacterController);
-        this.isDead = script2.deathTrigger;
-        if (this.panalPos.y == 580)
+        this.panelPos = this.pauseMenuPanel.gameObject.transform.position;
+        GP_CharacterController characterScript = null;
+        characterScript = (this.characterPivot.GetComponent(typeof(GP_CharacterController)) as GP_CharacterController);
+        this.isDead = characterScript.deathTrigger;
+        if (this.panelPos.y == 580)
         {
             this.timeRate = this.currentTimeScale;
         }
-        else if (!(this.panalPos.y <= 570) && !(this.panalPos.y >= 580))
+        else if (!(this.panelPos.y <= 570) && !(this.panelPos.y >= 580))
         {
             this.timeRate = 1;
         }
@@ -64,10 +64,10 @@ public class PauseMenuInvoke : MonoBehaviour
             this.timeRate = 1;
         }
         Time.timeScale = this.timeRate;
-        // Once the character is dead, isTrue stays set, so PauseGame cannot open the menu.
+        // Once the character is dead, pauseLocked stays set, so PauseGame cannot open the menu.
         if (this.isDead == 1)
         {
-            this.isTrue = true;
+            this.pauseLocked = true;
         }
     }
     
@@ -77,8 +77,8 @@ public class PauseMenuInvoke : MonoBehaviour
     /// </summary>
     public virtual void PauseGame()
     {
-        // isTrue guards against opening the menu twice.
-        if (this.remainingTime <= 0.5f || this.isTrue)
+        // pauseLocked guards against opening the menu twice.
+        if (this.remainingTime <= 0.5f || this.pauseLocked)
         {
             return;
         }
@@ -98,7 +98,7 @@ public class PauseMenuInvoke : MonoBehaviour
                 soundObject.audio.mute = true;
             }
         }
-        this.isTrue = true;
+        this.pauseLocked = true;
         this.arkaKarartmaPanel.StartTransition("Bring In Forward");
         this.pauseMenuPanel.StartTransition("Bring In Forward");
     }
@@ -121,7 +121,7 @@ public class PauseMenuInvoke : MonoBehaviour
                 soundObject.audio.mute = false;
             }
         }
-        this.isTrue = false;
+        this.pauseLocked = false;
         this.arkaKarartmaPanel.StartTransition("Dismiss Back");
         this.pauseMenuPanel.StartTransition("Dismiss Back");
         // Reapplies the scale last computed in Update; the panel's position then decides it on the
@@ -134,7 +134,7 @@ public class PauseMenuInvoke : MonoBehaviour
         // Time scale is reset before loading, because a paused scale of 0 would otherwise carry
         // over into the new scene.
         Time.timeScale = 1;
-        Application.LoadLevel(this.cuurentLevelName);
+        Application.LoadLevel(this.currentLevelName);
     }
     
     public virtual void OptionMenuBringIn()

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class RestartLevelTrigger : MonoBehaviour
 {
-    private int cuurentLevelIndex;
+    private int currentLevelIndex;
     private string currentLevel;
     public GameObject perLevelState;
     
@@ -12,10 +12,10 @@ public class RestartLevelTrigger : MonoBehaviour
     {
         PerLevelState script = null;
         script = (this.perLevelState.GetComponent(typeof(PerLevelState)) as PerLevelState);
-        this.cuurentLevelIndex = script.currentLevel;
+        this.currentLevelIndex = script.currentLevel;
         // Scene names follow the "Level_" plus index pattern, so a scene must exist under that
         // exact name.
-        this.currentLevel = "Level_" + this.cuurentLevelIndex;
+        this.currentLevel = "Level_" + this.currentLevelIndex;
         Application.LoadLevel(this.currentLevel);
     }
     public virtual void Main()

@@ -23,11 +23,11 @@ public class ScoreText : MonoBehaviour
         float scoreFreeze = script.scoreFreeze;
         // runSpeed / runSpeed gives 1, so the rate depends only on scoreFreeze. A runSpeed of 0
         // would give NaN, which is why the next check resets it to 0.
-        float num = script.runSpeed / script.runSpeed * scoreFreeze;
-        float num2 = Time.deltaTime / this.timeSpeedMult;
+        float scoreRate = script.runSpeed / script.runSpeed * scoreFreeze;
+        float timeStep = Time.deltaTime / this.timeSpeedMult;
         // Gives 200 points per second at full rate; for example, a delta of 0.016 s adds
         // round(3.2) = 3.
-        float num3 = num2 * 1000;
+        float points = timeStep * 1000;
         // Scoring starts only after 2 s in the level; until then timeTrigger is 0.
         if (!(Time.timeSinceLevelLoad <= 2))
         {
@@ -35,9 +35,9 @@ public class ScoreText : MonoBehaviour
         }
         if (script.runSpeed == 0)
         {
-            num = 0;
+            scoreRate = 0;
         }
-        this.score += Mathf.Round(num3 * num * this.timeTrigger);
+        this.score += Mathf.Round(points * scoreRate * this.timeTrigger);
         this.scoreText.Text = this.score.ToString();
         if (scoreFreeze == 0)
         {

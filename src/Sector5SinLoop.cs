@@ -17,9 +17,9 @@ public class Sector5SinLoop : MonoBehaviour
     {
         // x swings between -distance and +distance; the offset shifts the phase so copies can move
         // out of step.
-        float num = distance * Mathf.Cos((Time.time + offset) * speed);
+        float x = distance * Mathf.Cos((Time.time + offset) * speed);
         Vector3 localPosition = gameObject.transform.localPosition;
-        localPosition.x = num;
+        localPosition.x = x;
         gameObject.transform.localPosition = localPosition;
     }
 }

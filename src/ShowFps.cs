@@ -30,10 +30,10 @@ public class ShowFps : MonoBehaviour
     public virtual void Update()
     {
         this.frames++;
-        float num = Time.realtimeSinceStartup;
+        float timeNow = Time.realtimeSinceStartup;
         // Refreshes the text only once per updateInterval, 1 second here; frames keep adding up
         // between refreshes.
-        if (num <= this.lastInterval + this.updateInterval)
+        if (timeNow <= this.lastInterval + this.updateInterval)
         {
             return;
         }
@@ -49,12 +49,12 @@ public class ShowFps : MonoBehaviour
         }
         // Average frame rate over the window; for example, 60 frames in 1.02 s gives about 58.82
         // FPS and 17.0 ms.
-        float num2 = (float)(this.frames / (num - this.lastInterval));
+        float fps = (float)(this.frames / (timeNow - this.lastInterval));
         // The floor keeps the division defined when the rate is zero.
-        float num3 = 1000f / Mathf.Max(num2, 0.00001f);
-        this.gui.text = num3.ToString("f1") + "ms " + num2.ToString("f2") + "FPS";
+        float ms = 1000f / Mathf.Max(fps, 0.00001f);
+        this.gui.text = ms.ToString("f1") + "ms " + fps.ToString("f2") + "FPS";
         this.frames = 0;
-        this.lastInterval = num;
+        this.lastInterval = timeNow;
     }
     public virtual void Main()
     {

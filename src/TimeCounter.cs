@@ -21,7 +21,7 @@ public class TimeCounter : MonoBehaviour
     private float bonusTimeRate = 2f;
     private float bonusTimePenaltyRate = 2f;
     private bool timeOnOff = true;
-    private float i;
+    private float frameTime;
     
     public virtual void Start()
     {
@@ -32,12 +32,12 @@ public class TimeCounter : MonoBehaviour
     
     public virtual void Update()
     {
-        this.i = Time.deltaTime;
-        GP_CharacterController script2 = null;
-        script2 = (this.character.GetComponent(typeof(GP_CharacterController)) as GP_CharacterController);
-        this.bonusTime = script2.bonusObjectCount;
-        this.bonusTimePenalty = script2.redLineCount;
-        this.timeOnOff = script2.timeOnOffTrigger;
+        this.frameTime = Time.deltaTime;
+        GP_CharacterController characterScript = null;
+        characterScript = (this.character.GetComponent(typeof(GP_CharacterController)) as GP_CharacterController);
+        this.bonusTime = characterScript.bonusObjectCount;
+        this.bonusTimePenalty = characterScript.redLineCount;
+        this.timeOnOff = characterScript.timeOnOffTrigger;
         // While timing is off, the elapsed time is frozen at its last value.
         if (this.timeOnOff)
         {
