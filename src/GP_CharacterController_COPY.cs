@@ -106,9 +106,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         Time.timeScale = 1;
         deathTrigger = 0;
         deathPlayedSFX = false;
-        PerLevelState perLevelState = null;
-        perLevelState = (PerLevelState) this.perLevelState.GetComponent(typeof(PerLevelState));
-        currentLevelIndex = perLevelState.currentLevel;
+        PerLevelState perLevel = null;
+        perLevel = (PerLevelState) this.perLevelState.GetComponent(typeof(PerLevelState));
+        currentLevelIndex = perLevel.currentLevel;
         // Every clip plays once so that isPlaying turns false and Update restarts "run"; the death
         // clips clamp on their last frame so the body stays down.
         character.animation.wrapMode = WrapMode.Once;
@@ -329,9 +329,9 @@ public class GP_CharacterController_COPY : MonoBehaviour
         {
             Physics.gravity = new Vector3(-10, 0, 0);
         }
-        TimeCounter timeCounter = null;
-        timeCounter = (TimeCounter) this.timeCounter.GetComponent(typeof(TimeCounter));
-        timeCounterValue = timeCounter.levelTimerOutValue;
+        TimeCounter timeCount = null;
+        timeCount = (TimeCounter) this.timeCounter.GetComponent(typeof(TimeCounter));
+        timeCounterValue = timeCount.levelTimerOutValue;
         // When the timer reaches 0 and no collision death is playing, a time death slows the game
         // to 0.7 and drains deathSpeed by deathSpeedNegRate each frame, down to 0.
         if (timeCounterValue == 0 & !character.animation.IsPlaying("death"))
@@ -638,6 +638,5 @@ public class GP_CharacterController_COPY : MonoBehaviour
         {
             transform.Rotate(axis, rotateAmount * (1 - lastStep));
         }
-        yield break;
     }
 }

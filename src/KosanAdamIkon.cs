@@ -42,7 +42,7 @@ public class KosanAdamIkon : MonoBehaviour
         // own position.
         if (this.deathSpeedValue == 0)
         {
-            this.timeRate = Time.deltaTime - Time.deltaTime;
+            this.timeRate = 0;
         }
         this.offsetRate = Mathf.Lerp(this.characterZPos / this.distanceMult, (this.triggerFinish.position.z - 30) / this.distanceMult, this.timeRate / 52);
         this.kosanAdamikon.SetOffset(new Vector3(this.offsetRate, 0f, 0f));
